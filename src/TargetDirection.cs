@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class TargetDirection : MonoBehaviour
+{
+	
+
+	// Use this for initialization
+		void Start ()
+		{
+				
+				
+		}
+		
+		// Update is called once per frame
+		void Update ()
+		{
+				// Objects tagged Player and eat must both exist every frame.
+				Vector3 chaserPos=GameObject.FindGameObjectWithTag("Player").transform.position;
+				Vector3 targetPos=GameObject.FindGameObjectWithTag("eat").transform.position;
+				Vector3 distance = targetPos-chaserPos;
+				float magnitude = distance.magnitude;
+				// Unit direction from player to prey; if they coincide, magnitude is 0 and the
+				// components become NaN.
+				Vector3 diraction = distance/magnitude;
+				Debug.LogError("The angle between lion and deer = "+diraction);
+
+				
+				
+		}
+		
+}
