@@ -88,12 +88,12 @@ namespace UnityEngine
 			Object part = value as Object;
 			if ((object)part != null && copies.ContainsKey (part))
 				return copies [part];
-			Array parts = value as Array;
-			if (parts == null || !(parts is Object[]))
+			Object[] parts = value as Object[];
+			if (parts == null)
 				return value;
-			Array remapped = (Array)parts.Clone ();
+			Object[] remapped = (Object[])parts.Clone ();
 			for (int i = 0; i < parts.Length; i++)
-				remapped.SetValue (Remap (parts.GetValue (i), copies), i);
+				remapped [i] = (Object)Remap (parts [i], copies);
 			return remapped;
 		}
 
