@@ -40,6 +40,7 @@ public static class Level
 		Person ("Footballer", -6, 26).AddComponent<FootBallPlayerController> ();
 		GameObject car = Put ("Audi", "Untagged", 20, 30);
 		car.transform.rotation = Quaternion.Euler (0, 270, 0);
+		car.AddComponent<Rigidbody> ();
 		car.AddComponent<CarBlast> ();
 		car.AddComponent<TraficController> ();
 		Put ("Radar", "Untagged", 0, 0).AddComponent<TargetDirection> ();
@@ -50,22 +51,22 @@ public static class Level
 		GameObject o = new GameObject (name);
 		o.tag = tag;
 		o.transform.position = new Vector3 (x, 0, z);
-		o.AddComponent<Rigidbody> ();
 		return o;
 	}
 
 	static GameObject Person (string name, float x, float z)
 	{
 		GameObject person = Put (name, "Untagged", x, z);
+		person.AddComponent<Rigidbody> ();
 		person.AddComponent<Animator> ();
 		return person;
 	}
 
 	static GameObject Elephant (string name)
 	{
-		GameObject elephant = Put (name, "Player", 0, 0);
+		GameObject elephant = Person (name, 0, 0);
+		elephant.tag = "Player";
 		elephant.AddComponent<Animation> ();
-		elephant.AddComponent<Animator> ();
 		elephant.AddComponent<ConstantForce> ();
 		Wheels4Control control = elephant.AddComponent<Wheels4Control> ();
 		control.bloodSplatPos = new Transform[3];
