@@ -98,7 +98,6 @@ public class RuningManController : MonoBehaviour
 
 		void kill ()
 		{
-				Instantiate(Resources.Load("BloodCrush"), gameObject.transform.position, gameObject.transform.rotation);
 				Debug.LogError ("Killing");
 				Vector3 vec = transform.position;
 				rigidbody.AddExplosionForce (15000f, vec, 200f, 5f);

@@ -12,8 +12,8 @@ public class SmoothFollow : MonoBehaviour
 
 		public Transform target;
 		/// <summary>
-		/// Static, so shared with other scripts; Update reassigns distance, height and localHeight
-		/// every frame.
+		/// Static, so shared with other scripts; Update reassigns distance and localHeight every
+		/// frame, and smooths height toward CameraRotation.y in play.
 		/// </summary>
 		public static float distance = 9.3f;
 		public static float height = 3.2001f;
@@ -101,8 +101,8 @@ public class SmoothFollow : MonoBehaviour
 						mobileJoyStick = GameObject.FindGameObjectWithTag ("Joystick").GetComponent<EasyMobileJoystick> ();
 						mobileJoyStick.enableJoyStick = false;
 				}
-				// These assignments come after the smoothing above, so they decide the height and
-				// distance LateUpdate uses.
+				// The end states fix a wider framing; in play only the ceiling and distance are reset,
+				// so the smoothed height above stands.
 				if (GameManager.Instance.GetCurrentGameState () == GameManager.GameState.CAMERAROTATION ||
 						GameManager.Instance.GetCurrentGameState () == GameManager.GameState.LEVELCOMPLETE ||
 						GameManager.Instance.GetCurrentGameState () == GameManager.GameState.RATEUS ||
@@ -115,8 +115,7 @@ public class SmoothFollow : MonoBehaviour
 
 				} else {
 					
-						height = myHeight;
-						localHeight = height;
+						localHeight = myHeight;
 						distance = myDistance;
 				}
 

@@ -704,9 +704,7 @@ public  class Wheels4Control : MonoBehaviour
 						gameObject.GetComponent<Animator> ().SetBool ("IsLeftTurn", true);
 						
 						Invoke ("resetTurn", 0.5f);
-						gameObject.transform.Rotate (gameObject.transform.rotation.x,
-	                                            gameObject.transform.rotation.y - 20,
-	                                             gameObject.transform.rotation.z);
+						gameObject.transform.Rotate (0, -20, 0);
 					}
 				
 			
@@ -715,9 +713,7 @@ public  class Wheels4Control : MonoBehaviour
 				else if (Input.GetAxis ("Horizontal") > .1) {
 				
 					if (gameObject.GetComponent<Animator> ().GetBool ("IsRightTurn") == false) {
-						gameObject.transform.Rotate (gameObject.transform.rotation.x,
-	                                            gameObject.transform.rotation.y + 20,
-	                                             gameObject.transform.rotation.z);
+						gameObject.transform.Rotate (0, 20, 0);
 						gameObject.GetComponent<Animator> ().SetBool ("IsRightTurn", true);
 						Invoke ("resetTurn", 0.5f);
 						

@@ -16,10 +16,14 @@ public class CameraTests : GameTest
 	{
 		Assert.NotNull (GameObject.Find ("ElephantBrown(Clone)"));
 		Player.transform.Rotate (0, 90, 0);
+		CameraRotation.y = 2;
 		Run (3);
 		Assert.Equal (9.6, Flat (Camera.position, Body.position), 1);
-		Assert.Equal (Body.position.y + 4.6, Camera.position.y, 1);
+		Assert.Equal (Body.position.y + 2, Camera.position.y, 1);
 		AssertAngle (Body.eulerAngles.y, Camera.eulerAngles.y, 0.5f);
+		CameraRotation.y = 0;
+		Run (3);
+		Assert.Equal (Body.position.y + 4.6f / 9, Camera.position.y, 1);
 	}
 
 	[Fact]

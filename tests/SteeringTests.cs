@@ -104,7 +104,7 @@ public class SteeringTests : GameTest
 		Assert.True (Animator.GetBool ("IsIdle"));
 		AssertAngle (340, Player.transform.eulerAngles.y, 0.1f);
 		Run (0.3f);
-		AssertAngle (320, Player.transform.eulerAngles.y, 1);
+		AssertAngle (320, Player.transform.eulerAngles.y, 0.1f);
 
 		EngineHost.SetAxis ("Horizontal", 0);
 		EngineHost.SetAxis ("Vertical", 0.05f);
