@@ -15,7 +15,7 @@ public  class Wheels4Control : MonoBehaviour
 	GameObject emptyBody;
 	private bool isLevelFailOrComplete;
 	public Transform[] bloodSplatPos;
-	GameObject bloodSlats;
+	GameObject bloodSplat;
 	GameObject bloodCrush;
 	int rotationAngle;
 	bool isAttacked,isSurprised,isRun;
@@ -56,7 +56,7 @@ public  class Wheels4Control : MonoBehaviour
 		// over when it collides or is pushed.
 		this.rigidbody.centerOfMass = new Vector3 (0f, -3f, 0f);
 		isLevelFinished=false;
-		bloodSlats=(GameObject)Resources.Load ("BloodSplat");
+		bloodSplat=(GameObject)Resources.Load ("BloodSplat");
 		bloodCrush=(GameObject)Resources.Load ("BloodCrush");
 
 		emptyBody = GameObject.Find ("EmptyBody");
@@ -348,7 +348,7 @@ public  class Wheels4Control : MonoBehaviour
 				Attack ();
 			} else if (collisionInfo.gameObject.tag == "Bullet" || collisionInfo.gameObject.name == "AxeMan") {
 				surprised ();
-				fishBleeed ();
+				bleed ();
 				HudMenuListener health = GameObject.FindGameObjectWithTag ("HealthBar").GetComponent<HudMenuListener> ();
 				// A bullet or axe sets the bar to 3 while more than one bar remains. At one bar or
 				// fewer, the game ends.
@@ -514,30 +514,30 @@ public  class Wheels4Control : MonoBehaviour
 				} else if (joyStick.position.y > .1 && joyStick.position.y < .25) {
 					
 					animation.CrossFade ("Walk");
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				}
 				
 				else if (joyStick.position.y >= .25) {
 					animation.CrossFade ("Run");
 					isPreviousStateRun = true;
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				} else if (joyStick.position.y < 0 && joyStick.position.y > -.1) {
 					animation.CrossFade ("Idle");
 				
 				} else if (joyStick.position.y < -.1 && joyStick.position.y > -.25) {
 					rigidbody.isKinematic = false;
 					animation.CrossFade ("Walk");
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				}
 				else if (joyStick.position.y < -.25) {
 					rigidbody.isKinematic = false;
 					animation.CrossFade ("Walk");
 					isPreviousStateRun = true;
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				}
 					
 			} else if (UserPrefs.accelerometerFactor == 1 && !Constants.isWhip) {
@@ -551,20 +551,20 @@ public  class Wheels4Control : MonoBehaviour
 				} else if (calculatedSpeed > .12 && calculatedSpeed <= .2) {
 					rigidbody.isKinematic = false;		
 					animation.CrossFade ("Walk");
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 					
 				} else if (calculatedSpeed > .2) {
 					rigidbody.isKinematic = false;
 					animation.CrossFade ("Run");
 					isPreviousStateRun = true;
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				} else
 				if (calculatedSpeed < -.02) {					
 					animation.CrossFade ("Walk");
-					wolfTransLate ();
-					wolfTurn ();
+					translatePlayer ();
+					turnPlayer ();
 				}
 			}
 		} else {
@@ -591,7 +591,7 @@ public  class Wheels4Control : MonoBehaviour
 					gameObject.GetComponent<Animator> ().SetBool ("IsRightTurn", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsWalkBack", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsAttackOnPress", false);
-					wolfTransLate ();
+					translatePlayer ();
 					
 
 					
@@ -619,7 +619,7 @@ public  class Wheels4Control : MonoBehaviour
 					gameObject.GetComponent<Animator> ().SetBool ("IsWalkBack", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsAttackOnPress", false);
 					isPreviousStateRun = true;
-					wolfTransLate ();
+					translatePlayer ();
 				} else if (Input.GetAxis ("Vertical") < -0.1f && !Constants.isWhip) {
 					rigidbody.isKinematic = false;
 					if (gameObject.GetComponent<Animator> ().GetBool ("IsWalkBack") == false) {
@@ -636,7 +636,7 @@ public  class Wheels4Control : MonoBehaviour
 					gameObject.GetComponent<Animator> ().SetBool ("IsRunFast", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsAttackOnPress", false);
 					isPreviousStateRun = true;
-					wolfTransLate ();
+					translatePlayer ();
 				} else if(!Constants.isWhip){
 					
 					if (gameObject.GetComponent<Animator> ().GetBool ("IsIdle") == false) {
@@ -672,7 +672,7 @@ public  class Wheels4Control : MonoBehaviour
 					gameObject.GetComponent<Animator> ().SetBool ("IsDeath", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsRollingDeath", false);
 					gameObject.GetComponent<Animator> ().SetBool ("IsAttackOnPress", false);
-						wolfTransLate();
+						translatePlayer();
 				}
 				
 				// While moving forward, turning is continuous at 40 degrees per second per axis
@@ -731,15 +731,15 @@ public  class Wheels4Control : MonoBehaviour
 		gameObject.GetComponent<Animator> ().SetBool ("IsRightTurn", false);
 		gameObject.GetComponent<Animator> ().SetBool ("IsLeftTurn", false);
 	}
-	void setwolfRunTest ()
+	void setRunTest ()
 	{
 		gameObject.GetComponent<Animator> ().SetBool ("IsRun", true);
 	}
-	void resetWolfRunTest ()
+	void resetRunTest ()
 	{
 		gameObject.GetComponent<Animator> ().SetBool ("IsRun", false);
 	}
-	void wolfTransLate ()
+	void translatePlayer ()
 	{
 		if (Application.platform == RuntimePlatform.IPhonePlayer ||
 		    Application.platform == RuntimePlatform.Android ||
@@ -802,21 +802,21 @@ public  class Wheels4Control : MonoBehaviour
 			}
 		}
 	}
-	void wolfTurn ()
+	void turnPlayer ()
 	{
 		if (UserPrefs.accelerometerFactor == 2) {
 			// Dead zone of ±0.06. Turn rate is 50 degrees per second per unit: x = 0.5 turns 25
 			// degrees per second.
 			if (joyStick.position.x > 0.06f) {
 			
-				Vector3 left = new Vector3 (0, joyStick.position.x * 50 * Time.deltaTime, 0);
-			
-				transform.Rotate (left);
-			} else if (joyStick.position.x < -.06f) {
-			
 				Vector3 right = new Vector3 (0, joyStick.position.x * 50 * Time.deltaTime, 0);
 			
 				transform.Rotate (right);
+			} else if (joyStick.position.x < -.06f) {
+			
+				Vector3 left = new Vector3 (0, joyStick.position.x * 50 * Time.deltaTime, 0);
+			
+				transform.Rotate (left);
 			
 			}
 			
@@ -999,10 +999,10 @@ public  class Wheels4Control : MonoBehaviour
 		gameObject.GetComponent<ConstantForce>().force=new Vector3(0,-100000,0);
 	}
 	
-	void fishBleeed(){
+	void bleed(){
 		// Random.Range with ints excludes the upper bound, so it picks index 0, 1 or 2.
 		// bloodSplatPos needs at least three entries.
-		Instantiate (bloodSlats, bloodSplatPos [Random.Range (0, 3)].position, Quaternion.identity);
+		Instantiate (bloodSplat, bloodSplatPos [Random.Range (0, 3)].position, Quaternion.identity);
 		
 	}
 	
