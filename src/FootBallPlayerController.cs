@@ -41,7 +41,7 @@ public class FootBallPlayerController : MonoBehaviour {
                 //GC für die nicht mehr genutzten assets einsammeln assets und safty delete
                 Resources.UnloadUnusedAssets();
 
-                GameObject.FindGameObjectWithTag("Player").gameObject.SendMessage("Attack");
+                GameObject.FindGameObjectWithTag("Player").SendMessage("Attack");
             }
             //Particelsystem abspielen für Gegner
             Object.Instantiate(Resources.Load("BloodCrush"), gameObject.transform.position, gameObject.transform.rotation);
@@ -55,9 +55,7 @@ public class FootBallPlayerController : MonoBehaviour {
 
     void kill (){
 
-        Vector3 explosionPos;
-        explosionPos = transform.position;
-        rigidbody.AddExplosionForce(400, explosionPos, 200, 0.5f);
+        rigidbody.AddExplosionForce(400, transform.position, 200, 0.5f);
         Destroy (gameObject, 2.5f);
     }
 }

@@ -72,7 +72,7 @@ public class RunShoutManControl : MonoBehaviour
 						// in any state.
 						if (GameManager.Instance.GetCurrentGameState () == GameManager.GameState.GAMEPLAY) {
 								Resources.UnloadUnusedAssets ();
-								GameObject.FindGameObjectWithTag ("Player").gameObject.SendMessage ("Attack");
+								GameObject.FindGameObjectWithTag ("Player").SendMessage ("Attack");
 						}
 						kill ();
 				}
@@ -80,10 +80,9 @@ public class RunShoutManControl : MonoBehaviour
 
 		void kill ()
 		{
-				Vector3 vec = transform.position;
 				// Explosion at its own position, radius 200, upward modifier 5, lifts and throws
 				// the body.
-				rigidbody.AddExplosionForce (15000f, vec, 200f, 5f);
+				rigidbody.AddExplosionForce (15000f, transform.position, 200f, 5f);
 				GetComponent<Animator> ().SetBool ("IsRun", false);
 				GetComponent<Animator> ().SetBool ("IsIdle", true);
 				GetComponent<Animator> ().SetBool ("IsWalk", false);

@@ -78,7 +78,7 @@ public class RuningManController : MonoBehaviour
 			Instantiate(Resources.Load("BloodCrush"), gameObject.transform.position, gameObject.transform.rotation);
 												if (GameManager.Instance.GetCurrentGameState () == GameManager.GameState.GAMEPLAY) {
 								Resources.UnloadUnusedAssets ();
-								GameObject.FindGameObjectWithTag ("Player").gameObject.SendMessage ("Attack");
+								GameObject.FindGameObjectWithTag ("Player").SendMessage ("Attack");
 						}
 						GetComponent<Animator> ().SetBool ("IsRun", false);
 						GetComponent<Animator> ().SetBool ("IsIdle", false);
@@ -99,8 +99,7 @@ public class RuningManController : MonoBehaviour
 		void kill ()
 		{
 				Debug.LogError ("Killing");
-				Vector3 vec = transform.position;
-				rigidbody.AddExplosionForce (15000f, vec, 200f, 5f);
+				rigidbody.AddExplosionForce (15000f, transform.position, 200f, 5f);
 				Destroy (gameObject, 3.5f);
 				// moveDown runs at 2 s, before the 3.5 s destroy scheduled above.
 				Invoke ("moveDown", 2.0f);

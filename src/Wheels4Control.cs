@@ -82,7 +82,6 @@ public  class Wheels4Control : MonoBehaviour
 		animation["Attack"].wrapMode = WrapMode.Once;
 		animation["Death"].wrapMode = WrapMode.Once;
 		animation["Run"].speed = .8f;
-		animation["Run"].speed = .8f;
 	}
 	void Update ()
 	{
@@ -270,8 +269,7 @@ public  class Wheels4Control : MonoBehaviour
 			           collisionInfo.gameObject.name == "SignalLight" ||
 			           collisionInfo.gameObject.name == "Barrel" ||
 			           collisionInfo.gameObject.name == "BoundaryGrill" ||
-			           collisionInfo.gameObject.name == "BrickWall" ||
-			           collisionInfo.gameObject.name == "Barrel") {
+			           collisionInfo.gameObject.name == "BrickWall") {
 				Debug.LogError ("Set Extra Score");
 				GameManager.Instance.ChangeState (GameManager.SoundState.METALSOUND);
 				HudMenuListener extraScore = GameObject.FindGameObjectWithTag ("Thumb").GetComponent<HudMenuListener> ();
@@ -296,8 +294,7 @@ public  class Wheels4Control : MonoBehaviour
 			    collisionInfo.gameObject.name == "Tree02" ||
 			    collisionInfo.gameObject.name == "Tree" ||
 			    collisionInfo.gameObject.name == "Tree03" ||
-			    collisionInfo.gameObject.name == "WoodenFence" ||
-			    collisionInfo.gameObject.name == "Tree") {
+			    collisionInfo.gameObject.name == "WoodenFence") {
 				playSound (collisionInfo.gameObject);
 				HudMenuListener extraScore = GameObject.FindGameObjectWithTag ("Thumb").GetComponent<HudMenuListener> ();
 				extraScore.SetExtraScore ("+10 Coins");
@@ -472,7 +469,7 @@ public  class Wheels4Control : MonoBehaviour
 
 	 void changeCamState ()
 	{
-		GameObject.FindGameObjectWithTag ("MainCamera").gameObject.SendMessage ("SetLionCamera");
+		GameObject.FindGameObjectWithTag ("MainCamera").SendMessage ("SetLionCamera");
 	}
 
 	void LevelComplete ()
@@ -488,7 +485,7 @@ public  class Wheels4Control : MonoBehaviour
 			emptyBody.transform.localPosition = new Vector3 (0, 0, 0);
 			isLevelFailOrComplete = true;	
 			isLevelFinished = true;
-			GameObject.FindGameObjectWithTag ("MainCamera").gameObject.SendMessage ("SetLionCamera");
+			GameObject.FindGameObjectWithTag ("MainCamera").SendMessage ("SetLionCamera");
 			// The 50-coin bonus is paid once per level, because isLevelFinished is set just above.
 			GameManager.Instance.AddCoins (50);
 		}
@@ -598,9 +595,6 @@ public  class Wheels4Control : MonoBehaviour
 				}
 				else if (Input.GetAxis ("Vertical") > 0.1f && !Constants.isWhip) {
 					
-					if (gameObject.GetComponent<Animator> ().GetBool ("IsIdle") ) {
-						
-					}
 					rigidbody.isKinematic = false;
 					
 					
@@ -762,12 +756,12 @@ public  class Wheels4Control : MonoBehaviour
 				// calculatedSpeed of -0.1 moves 0.7 units per second backward.
 				if (calculatedSpeed > .12) {
 					Vector3 forward = new Vector3 (0,
-		                               0, (Input.acceleration.y - refVal) * 1 * Constants.walkSpeed * 2 * Time.deltaTime);
+		                               0, (Input.acceleration.y - refVal) * Constants.walkSpeed * 2 * Time.deltaTime);
 					transform.Translate (forward);
 				} else if (calculatedSpeed < -.02) {
 					Vector3 forward = new Vector3 (0,
 		                               0, 
-		                               (calculatedSpeed) * 1 * 7 * 1 * Time.deltaTime);
+		                               calculatedSpeed * 7 * Time.deltaTime);
 					transform.Translate (forward);
 				
 				}       
@@ -777,7 +771,7 @@ public  class Wheels4Control : MonoBehaviour
 			
 				if (Constants.isWhip) {
 				
-					Vector3 forward = Vector3.zero;
+					Vector3 forward;
 					// In whip mode the speed is a fixed 10 units per second, forward or back,
 					// whatever the axis magnitude.
 					if (Input.GetAxis ("Vertical") > 0) {
@@ -791,9 +785,6 @@ public  class Wheels4Control : MonoBehaviour
 				} else {
 				
 					float val = Input.GetAxis ("Vertical");
-					if (val < 0) {
-						val = val;
-					}
 					Vector3 forward = new Vector3 (0,
 		                               0, val * 6 * Time.deltaTime);
 				
@@ -978,7 +969,6 @@ public  class Wheels4Control : MonoBehaviour
 	}
 	void Jump ()
 	{
-		Vector3 jump = Vector3.zero;
 		jumpState = true;
 		setGravity ();
 		if (GameManager.Instance.GetSoundState () != GameManager.SoundState.NONE)
@@ -989,8 +979,7 @@ public  class Wheels4Control : MonoBehaviour
 
 	void ApplyForce ()
 	{
-		Vector3 jump = Vector3.zero;
-		jump = new Vector3 (0, 10.75f, 5.5f);
+		Vector3 jump = new Vector3 (0, 10.75f, 5.5f);
 		
 		rigidbody.AddRelativeForce (jump, ForceMode.VelocityChange);
 		Debug.LogError (" constant force apply jump="+gameObject.GetComponent<ConstantForce>().force);
@@ -1013,10 +1002,6 @@ public  class Wheels4Control : MonoBehaviour
 		if (UserPrefs.currentLevel == 1 && UserPrefs.currentEpisode == 1) {
 			if(UserPrefs.accelerometerFactor==2)
 			Instantiate (Resources.Load ("TouchCallOut"));
-			else
-			{
-			
-			}
 			SingeltonBase<GAManager>.Instance.LogDesignEvent ("GamePlay:Tutorial");
 		}
 	}
