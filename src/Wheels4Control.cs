@@ -786,7 +786,7 @@ public  class Wheels4Control : MonoBehaviour
 				
 					float val = Input.GetAxis ("Vertical");
 					Vector3 forward = new Vector3 (0,
-		                               0, val * 6 * Time.deltaTime);
+		                               0, val * Constants.walkSpeed * Time.deltaTime);
 				
 					transform.Translate (forward);
 				}
