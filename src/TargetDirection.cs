@@ -17,12 +17,12 @@ public class TargetDirection : MonoBehaviour
 				// Objects tagged Player and eat must both exist every frame.
 				Vector3 chaserPos=GameObject.FindGameObjectWithTag("Player").transform.position;
 				Vector3 targetPos=GameObject.FindGameObjectWithTag("eat").transform.position;
-				Vector3 distance = targetPos-chaserPos;
-				float magnitude = distance.magnitude;
+				Vector3 offset = targetPos-chaserPos;
+				float magnitude = offset.magnitude;
 				// Unit direction from player to prey; if they coincide, magnitude is 0 and the
 				// components become NaN.
-				Vector3 diraction = distance/magnitude;
-				Debug.LogError("The angle between lion and deer = "+diraction);
+				Vector3 direction = offset/magnitude;
+				Debug.LogError("The angle between lion and deer = "+direction);
 
 				
 				
